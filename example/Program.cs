@@ -37,6 +37,10 @@ public static class Example
         return manager;
     }
 
+    /// <summary>Each health slot's colour by name, alive being green.</summary>
+    public static string Health(GameManager game) => string.Join(" ", game.playerHealth.Select(h => h.GetComponent<Image>().color)
+        .Select(c => c == Color.green ? "green" : c == Color.yellow ? "yellow" : "red"));
+
     public static void Main()
     {
         var manager = LayOut();
@@ -51,11 +55,9 @@ public static class Example
             else
                 manager.SendMessage(line.Trim());
             manager.SendMessage("Update");
-            var health = game.playerHealth.Select(h => h.GetComponent<Image>().color);
             Console.WriteLine(game.FindIncludingInactive("Start Game").activeSelf
                 ? "Start Game | range " + game.guessStatsText[0].text
-                : $"Playing | range {game.guessStatsText[1].text} | guess {game.guessText.text} | health " +
-                  string.Join(" ", health.Select(c => c == Color.green ? "green" : c == Color.yellow ? "yellow" : "red")));
+                : $"Playing | range {game.guessStatsText[1].text} | guess {game.guessText.text} | health {Health(game)}");
             if (game.loseScreen.activeSelf)
                 Console.WriteLine(game.loseScreen.GetComponentInChildren<Text>().text);
         }
