@@ -32,6 +32,14 @@ public class Play : MonoBehaviour {
         int aiGuess = UnityEngine.Random.Range(gmObject.stats.startminGuess, gmObject.stats.startmaxGuess);
         gmObject.stats.aiGuess = aiGuess;
 
+        // The opening guess can already be the hidden number.
+        if (gmObject.stats.guess == aiGuess)
+        {
+            gmObject.loseScreen.SetActive(true);
+            gmObject.loseScreen.GetComponentInChildren<Text>().fontSize = 100;
+            gmObject.loseScreen.GetComponentInChildren<Text>().text = "You guess right! The guess was: " + aiGuess;
+        }
+
     }
 
     public void Higher()

@@ -76,6 +76,8 @@ public class GameTests
         for (int i = 0; i < 6 && !game.loseScreen.activeSelf; i++)
             Press(game.stats.aiGuess >= game.stats.guess ? "Higher" : "Lower");
         Assert.Equal("You guess right! The guess was: " + game.stats.aiGuess, game.loseScreen.GetComponentInChildren<Text>().text);
+        do PlayEasy(); while (game.stats.aiGuess != 25); // the opening guess wins with no hint
+        Assert.Equal("You guess right! The guess was: 25", game.loseScreen.GetComponentInChildren<Text>().text);
     }
 
     [Theory]
