@@ -14,6 +14,7 @@ public class GameManager : MonoBehaviour {
     private Play playScript;
     private Dropdown dropDown;
     private int dropboxValue;
+    private string loseText;
     
     // Use this for initialization
     void Start () 
@@ -24,6 +25,7 @@ public class GameManager : MonoBehaviour {
         var dropdown = GameObject.Find("Dropdown").GetComponent<Dropdown>();
         playScript = GetComponent<Play>();
         dropDown = dropdown;
+        loseText = loseScreen.GetComponentInChildren<Text>(true).text;
 
         
         if (baseStats != null) 
@@ -75,6 +77,8 @@ public class GameManager : MonoBehaviour {
         stats.maxGuess = stats.startmaxGuess;
         stats.MinGuess = stats.startminGuess;
         loseScreen.SetActive(false);
+        // A won round wrote its message over the lose text; put the lose text back.
+        loseScreen.GetComponentInChildren<Text>(true).text = loseText;
 
         guessStatsText[0].text = stats.startminGuess.ToString() +" - "+ stats.startmaxGuess.ToString();
         guessStatsText[1].text = stats.startminGuess.ToString() + " - " + stats.startmaxGuess.ToString();

@@ -73,14 +73,14 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
-        /// <summary>Depth-first over this object and its children, active ones only.</summary>
-        public T GetComponentInChildren<T>() where T : Component
+        /// <summary>Depth-first over this object and its children, active ones only unless asked.</summary>
+        public T GetComponentInChildren<T>(bool includeInactive = false) where T : Component
         {
-            if (!activeInHierarchy)
+            if (!includeInactive && !activeInHierarchy)
                 return null;
             T found = GetComponent<T>();
             for (int i = 0; found == null && i < transform.childCount; i++)
-                found = transform.GetChild(i).gameObject.GetComponentInChildren<T>();
+                found = transform.GetChild(i).gameObject.GetComponentInChildren<T>(includeInactive);
             return found;
         }
 

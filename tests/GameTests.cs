@@ -95,6 +95,10 @@ public class GameTests
     public void EachMissMarksOneSlotAndTheLoseScreenWaitsForAllRed()
     {
         PlayEasy();
+        game.stats.aiGuess = 37;
+        Press("Higher"); // a won round first, then a lost one
+        Press("ResetButton");
+        PlayEasy();
         game.stats.aiGuess = 0;
         foreach (var slots in new[] { "yellow green green", "red green green", "red yellow green", "red red green", "red red yellow" })
         {
