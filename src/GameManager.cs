@@ -22,9 +22,8 @@ public class GameManager : MonoBehaviour {
         // A Stats asset under a Resources folder replaces the Inspector-assigned one; if none is
         // found the assigned one stays.
         Stats baseStats = Resources.Load("Stats") as Stats;
-        var dropdown = GameObject.Find("Dropdown").GetComponent<Dropdown>();
+        dropDown = GameObject.Find("Dropdown").GetComponent<Dropdown>();
         playScript = GetComponent<Play>();
-        dropDown = dropdown;
         loseText = loseScreen.GetComponentInChildren<Text>(true).text;
 
         
@@ -104,8 +103,7 @@ public class GameManager : MonoBehaviour {
         // round starts. The cast relies on option order matching easy, medium, hard.
         if (stats.playing == false)
         {
-            int dropboxVal = GameObject.Find("Dropdown").GetComponent<Dropdown>().value;
-            dropboxValue = dropboxVal;
+            dropboxValue = GameObject.Find("Dropdown").GetComponent<Dropdown>().value;
             stats.Difficulty = (Stats.Mode) dropboxValue;
             selectedDifficulty(stats.Difficulty);
             print(stats.Difficulty);
@@ -123,7 +121,7 @@ public class GameManager : MonoBehaviour {
         for (int i = 0; i < go.transform.childCount; i++)
         {
             if (go.transform.GetChild(i).gameObject.name == name)
-                return (go.transform.GetChild(i).gameObject);
+                return go.transform.GetChild(i).gameObject;
 
             GameObject found = FindInChildrenIncludingInactive(go.transform.GetChild(i).gameObject, name);
             if (found != null)

@@ -9,8 +9,7 @@ public class Play : MonoBehaviour {
     // Use this for initialization
     void Start () 
     {
-        GameManager managerObj = GameObject.Find("GameManager").GetComponent<GameManager>();
-        gmObject = managerObj;
+        gmObject = GameObject.Find("GameManager").GetComponent<GameManager>();
 
 
     }
