@@ -13,7 +13,7 @@ public class GameManager : MonoBehaviour {
 
     private Play playScript;
     private Dropdown dropDown;
-    private int dropboxValue;
+    private int dropdownValue;
     private string loseText;
     
     // Use this for initialization
@@ -103,8 +103,8 @@ public class GameManager : MonoBehaviour {
         // round starts. The cast relies on option order matching easy, medium, hard.
         if (stats.playing == false)
         {
-            dropboxValue = GameObject.Find("Dropdown").GetComponent<Dropdown>().value;
-            stats.Difficulty = (Stats.Mode) dropboxValue;
+            dropdownValue = GameObject.Find("Dropdown").GetComponent<Dropdown>().value;
+            stats.Difficulty = (Stats.Mode) dropdownValue;
             selectedDifficulty(stats.Difficulty);
             print(stats.Difficulty);
         }
@@ -137,9 +137,9 @@ public class GameManager : MonoBehaviour {
         Scene scene = SceneManager.GetActiveScene();
         var rootObjects = new List<GameObject>();
         scene.GetRootGameObjects(rootObjects);
-        foreach (var t in rootObjects)
+        foreach (var root in rootObjects)
         {
-            var found = FindInChildrenIncludingInactive(t, name);
+            var found = FindInChildrenIncludingInactive(root, name);
             if (found)
                 return found;
         }
